@@ -6,7 +6,6 @@ using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using GooglePlayGames.BasicApi.SavedGame;
 using MadLevelManager;
-using MadSceneManager;
 
 /// <summary>
 /// Singleton save manager that keeps progress in PlayerPrefs and in one Play Games saved game. A

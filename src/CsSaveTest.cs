@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using MadLevelManager;
-using MadSceneManager;
 
 /// <summary>
 /// Test component that keeps the eight plane stats in separate PlayerPrefs keys.

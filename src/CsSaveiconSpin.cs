@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SocialPlatforms;
 using MadLevelManager;
-using MadSceneManager;
 
 /// <summary>
 /// Spins the save icon clockwise about the z axis.

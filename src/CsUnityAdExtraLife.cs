@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using GooglePlayGames;
 using System.Collections;
-using QuavoVo;
 using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;
 using System;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.Advertisements;
-using QuavoVo;
 using UnityEngine.UI;
 using UnityEngine.SocialPlatforms;
 using System;
