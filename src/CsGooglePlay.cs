@@ -7,8 +7,8 @@ public class CsGooglePlay : MonoBehaviour {
 	public GameObject IconLoading;
 	// Use this for initialization
 	void Start () {
-		// On success the cloud save is loaded, otherwise the local save. Either way the main menu
-		// opens next, so the save is loaded before the menus use it.
+		// On success the cloud save is loaded and the main menu opens again to show it; otherwise the
+		// local save is loaded and the menu stays, since reopening it would ask again forever.
 		if ( Social.localUser.authenticated == false) {
 			Social.localUser.Authenticate ((bool success) => {
 				IsConnectedToGoogleServices = success;
@@ -21,7 +21,6 @@ public class CsGooglePlay : MonoBehaviour {
 				{
 					Debug.Log ("error connect to cloud");
 					CsSaveManager.Instance.LoadLocal ();
-					MadLevelManager.MadLevel.LoadLevelByName("Main Menu");
 				}
 			});
 		}

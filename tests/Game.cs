@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using Facebook.Unity;
+using GooglePlayGames;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Object = UnityEngine.Object;
+
+// The engine's state is shared, so the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Runs the game as its start does: the example's scenes over the engine stand-in, from "Splash".
+/// </summary>
+static class Game
+{
+	static readonly string prefs = Path.Combine(Path.GetTempPath(), "stunt-plane-tests-" + Environment.ProcessId + ".json");
+
+	static Game()
+	{
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+		Scenes.Register();
+	}
+
+	public static int[] Stats => CsSaveManager.Instance.LoopdaLoopStats;
+	public static string Scene => SceneManager.GetActiveScene().name;
+
+	// A new device: nothing saved here or in the cloud, every service answering yes.
+	public static void Install(bool signIn = true)
+	{
+		File.Delete(prefs);
+		PlayGamesPlatform.Reset();
+		PlayGamesPlatform.signInRefused = !signIn;
+		Advertisement.result = ShowResult.Finished;
+		FB.refuseLogin = FB.cancelLogin = false;
+		Launch();
+	}
+
+	// A new run of the program on the same device, up to the main menu's first frame.
+	public static void Launch()
+	{
+		PlayGamesPlatform.Instance.SignOut();
+		Engine.Boot("Splash");
+		Open("Main Menu");
+	}
+
+	// Waits for the scene, then runs its first frame.
+	public static void Open(string scene)
+	{
+		for (int frame = 0; Scene != scene; frame++)
+		{
+			Assert.True(frame < 1000, "no " + scene + ", still in " + Scene);
+			Engine.Frame();
+		}
+		Engine.Frame();
+	}
+
+	// A new install's first level, past the tutorial, at its first frame.
+	public static CsGameManager Level(int gameMode = 0)
+	{
+		Install();
+		PlayerPrefs.SetInt("TutorialFirstTime", 1);
+		PlayerPrefs.SetInt("GameMode", gameMode);
+		SceneManager.LoadScene("Level 1");
+		Open("Level 1");
+		return Find<CsGameManager>();
+	}
+
+	public static void Run(float seconds)
+	{
+		Engine.Run(seconds);
+	}
+
+	public static T Find<T>()
+	{
+		return Object.FindObjectOfType<T>();
+	}
+
+	// The physics' report that the two met.
+	public static void Enter(Component a, Component b)
+	{
+		a.gameObject.SendMessage("OnTriggerEnter", b.GetComponent<Collider>());
+	}
+}
