@@ -43,7 +43,7 @@ public class CsCoinSpawner : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		// Called every frame, so at most one coin spawns per frame until i passes coinAmount.
+		// Called every frame, so at most one coin spawns per frame until i reaches coinAmount.
 		Spawn ();
 	}
 
@@ -53,10 +53,9 @@ public class CsCoinSpawner : MonoBehaviour
 		// Creates new list that adds all coin spawnpoints to this list
 		System.Collections.Generic.List<Transform> spawnpoints = new System.Collections.Generic.List<Transform> (this.spawnCoins);
 
-		// With <=, one more coin spawns than coinAmount: with i starting at 0 and coinAmount 5,
-		// six coins spawn. There must also be more spawn points than spawnpointAmount, or nothing
-		// spawns.
-		if (i <= coinAmount) {
+		// Spawns coinAmount coins, with i starting at 0. There must also be more spawn points than
+		// spawnpointAmount, or nothing spawns.
+		if (i < coinAmount) {
 			// If the spawn points are smaller or equal to the spawnpoint amount
 			if (spawnpoints.Count <= spawnpointAmount) {
 				// Stops spawning

@@ -7,14 +7,13 @@ public class CsEveryplay : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		
+		// Recording starts with the object; the buttons start and stop it after that.
+		Everyplay.StartRecording ();
 	}
 	
 	// Update is called once per frame
 	public void Update ()
 	{
-		// Recording is requested every frame from Update, not only by StartRecord.
-		Everyplay.StartRecording ();
 	}
 
 	public void StartRecord() {

@@ -571,8 +571,8 @@ public class CsGameManager : MonoBehaviour {
 		{
 			levelLivesLeftScore = 1000;
 		}
-		// Runs after the lives == 1 case and overrides it, so one life left scores 0.
-		if (lives <= 1) 
+		// No life left scores 0.
+		if (lives <= 0) 
 		{
 			levelLivesLeftScore = 0;
 		}

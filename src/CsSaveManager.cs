@@ -138,10 +138,9 @@ public class CsSaveManager : MonoBehaviour
                 ConflictResolutionStrategy.UseLongestPlaytime,
                 SavedGameOpened);
         }
-        else if (!warningLocalSave)
+        else
         {
-            // Without sign-in, only the first call saves locally until a signed-in save clears the
-            // flag. Later offline calls write nothing.
+            // Without sign-in every call keeps the local save current.
             warningLocalSave = true;
             SaveLocal();
         }

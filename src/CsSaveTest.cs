@@ -93,8 +93,15 @@ public class CsSaveTest : MonoBehaviour {
 
     void SaveLocal()
     {
-        // Only the damage stat is written.
+        // Every stat is written, under the keys LoadLocal reads.
         PlayerPrefs.SetInt("StatDamage", planeStats[0]);
+        PlayerPrefs.SetInt("StatRange", planeStats[1]);
+        PlayerPrefs.SetInt("StatSpeed", planeStats[2]);
+        PlayerPrefs.SetInt("StatHitpoint", planeStats[3]);
+        PlayerPrefs.SetInt("StatRegen", planeStats[4]);
+        PlayerPrefs.SetInt("StatCritChance", planeStats[5]);
+        PlayerPrefs.SetInt("StatCritDamage", planeStats[6]);
+        PlayerPrefs.SetInt("StatLuck", planeStats[7]);
     }
 
     void OnApplicationQuit()

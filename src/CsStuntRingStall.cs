@@ -79,9 +79,7 @@ public class CsStuntRingStall : MonoBehaviour
     {
         while (true)
         {
-            // The half-second wait means the ring turns in short steps rather than smoothly; each
-            // step is spinSpeed times one frame's deltaTime.
-            yield return new WaitForSeconds(0.5f);
+            // Degrees per second around z, like the other rings.
             transform.Rotate(0, 0, spinSpeed * Time.deltaTime);
             yield return new WaitForSeconds(0);
         }
