@@ -39,7 +39,8 @@ public static class Scenes
 
 	public static void MainMenu()
 	{
-		Add<CsAudioManager>("Audio Manager", "audioManager");
+		// The channels start unmuted.
+		Add<CsAudioManager>("Audio Manager", "audioManager").mute = false;
 		Add<AchievementManager>("Achievement Manager", "AchievementManager");
 		CsMainMenu menu = Add<CsMainMenu>("Main Manager", "Main Manager");
 		// The Everyplay panel holds the recorder's start, stop and replay buttons.

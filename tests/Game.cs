@@ -38,17 +38,20 @@ static class Game
 		Launch();
 	}
 
-	// A new run of the program on the same device, up to the main menu's first frame.
+	// A new run of the program on the same device, up to the main menu's first frame. PlayerPrefs
+	// set so far are written first, as Unity does when a run ends.
 	public static void Launch()
 	{
+		PlayerPrefs.Save();
 		PlayGamesPlatform.Instance.SignOut();
 		Engine.Boot("Splash");
 		Open("Main Menu");
 	}
 
-	// Waits for the scene, then runs its first frame.
+	// Runs the frame that loads what was asked for, waits for the scene, then runs its first frame.
 	public static void Open(string scene)
 	{
+		Engine.Frame();
 		for (int frame = 0; Scene != scene; frame++)
 		{
 			Assert.True(frame < 1000, "no " + scene + ", still in " + Scene);
@@ -76,6 +79,23 @@ static class Game
 	public static T Find<T>()
 	{
 		return Object.FindObjectOfType<T>();
+	}
+
+	// What the game and the stand-ins print while the action runs.
+	public static string Output(Action action)
+	{
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			action();
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		return output.ToString();
 	}
 
 	// The physics' report that the two met.
