@@ -110,8 +110,11 @@ public static class Scenes
 		Add<CsUnityAdExtraLife>("Ad Extra Life");
 		Add<CsFireworkWin>("Firework");
 
-		// Rings: a spinning one, a bobbing boost ring and a stall ring.
-		Ring<CsStuntRing>(300f).ringSpining = true;
+		// Rings: one spinning from side to side, a bobbing boost ring and a spinning stall ring.
+		CsStuntRing ring = Ring<CsStuntRing>(300f);
+		ring.ringSpining = ring.RingSidePingPong = true;
+		ring.xCenter = 290f;
+		ring.sideDistance = 20;
 		CsStuntRingBoost boost = Ring<CsStuntRingBoost>(600f);
 		boost.ringPingPong = true;
 		boost.yCenter = 30f;

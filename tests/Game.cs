@@ -30,7 +30,7 @@ static class Game
 	// A new device: nothing saved here or in the cloud, every service answering yes.
 	public static void Install(bool signIn = true)
 	{
-		File.Delete(prefs);
+		PlayerPrefs.DeleteAll();
 		PlayGamesPlatform.Reset();
 		PlayGamesPlatform.signInRefused = !signIn;
 		Advertisement.result = ShowResult.Finished;
@@ -60,13 +60,23 @@ static class Game
 		Engine.Frame();
 	}
 
-	// A new install's first level, past the tutorial, at its first frame.
+	// A new install's first level, past the tutorial, started from the main menu as a new game (mode
+	// 0) or from the level select (mode 1), at its first frame.
 	public static CsGameManager Level(int gameMode = 0)
 	{
 		Install();
 		PlayerPrefs.SetInt("TutorialFirstTime", 1);
-		PlayerPrefs.SetInt("GameMode", gameMode);
-		SceneManager.LoadScene("Level 1");
+		Launch();
+		if (gameMode == 0)
+		{
+			Find<CsMainMenu>().StartGame();
+		}
+		else
+		{
+			Find<CsMainMenu>().LevelSelect();
+			Open("Level Select");
+			SceneManager.LoadScene("Level 1");
+		}
 		Open("Level 1");
 		return Find<CsGameManager>();
 	}

@@ -1,0 +1,423 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.Advertisements;
+using UnityEngine.SceneManagement;
+using Xunit;
+using Object = UnityEngine.Object;
+
+public class LevelTests
+{
+	static Vector2 left = new Vector2(100f, 300f);
+	static Vector2 right = new Vector2(1100f, 300f);
+
+	static Component Tagged(string tag)
+	{
+		return GameObject.FindWithTag(tag).transform;
+	}
+
+	// J4
+	[Fact]
+	public void ThePlaneWaitsForTheCountdownThenSteersByTouchAndCountsLoops()
+	{
+		CsGameManager game = Game.Level();
+		CsPlayer player = game.player;
+		Assert.True(player.plane[1].activeSelf);
+		Assert.Equal(player.planeSpeed[1] / 2f, player.forwardSpeed);
+
+		Engine.Touch(left);
+		Game.Run(1.9f);
+		Assert.True(player.controlsOff);
+		Assert.Equal(0f, player.transform.localEulerAngles.z);
+		Game.Run(0.2f);
+		Assert.False(player.controlsOff);
+		Assert.Equal(player.planeSpeed[1], player.forwardSpeed);
+		Assert.InRange(player.transform.localEulerAngles.z, 1f, 90f);
+
+		Engine.Touch(right);
+		Game.Run(1f);
+		Assert.InRange(player.transform.localEulerAngles.z, 270f, 359f);
+		Assert.Equal(0, Game.Stats[3]);
+
+		Engine.Touch(left);
+		Game.Run(player.loopHoldTime + 0.1f);
+		Assert.Equal(1, Game.Stats[3]);
+		Assert.Equal(1, PlayerPrefs.GetInt("Achievement Loop Da Loop 10 Times"));
+	}
+
+	[Fact]
+	public void TheCameraFollowsWithinItsBounds()
+	{
+		CsGameManager game = Game.Level();
+		game.player.transform.position = new Vector3(5000f, 500f, 0f);
+		Game.Run(1f);
+		Assert.Equal(new Vector3(1000f, 120f, -300f), game.mainCamera.transform.position);
+		Assert.StartsWith("01:", game.timer.counterText.text);
+	}
+
+	// J5
+	[Fact]
+	public void ARingCountsOnceTurnsGreenAndAdvancesTheAchievements()
+	{
+		CsGameManager game = Game.Level();
+		CsStuntRing ring = Game.Find<CsStuntRing>();
+		Game.Enter(ring, game.player);
+		Game.Enter(ring, game.player);
+
+		Assert.Equal(1, game.ringCompleted);
+		Assert.Equal(1000, game.targetScore);
+		Assert.Equal("1 / 3", game.numberOfRingsText.text);
+		Assert.Equal(Color.green, ring.GetComponent<Renderer>().material.GetColor("_Color"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Achievement 50 Rings"));
+		Game.Run(0.5f);
+		Assert.Equal("1000", game.scoreText.text);
+	}
+
+	[Theory]
+	[InlineData(typeof(CsStuntRingBoost), 2f)]
+	[InlineData(typeof(CsStuntRingStall), 0.5f)]
+	public void BoostAndStallRingsChangeTheSpeedForASecond(Type ringType, float factor)
+	{
+		CsGameManager game = Game.Level();
+		Game.Run(2.1f);
+		float speed = game.player.forwardSpeed;
+		Game.Enter((Component)Object.FindObjectsOfType<MonoBehaviour>().First(b => b.GetType() == ringType), game.player);
+
+		Assert.Equal(speed * factor, game.player.forwardSpeed);
+		Assert.Equal(1, game.ringCompleted);
+		Game.Run(1.1f);
+		Assert.Equal(speed, game.player.forwardSpeed);
+	}
+
+	// Spin is in degrees per second for every ring.
+	[Fact]
+	public void RingsSpinBobAndSlide()
+	{
+		Game.Level();
+		Transform ring = Game.Find<CsStuntRing>().transform;
+		Transform boost = Game.Find<CsStuntRingBoost>().transform;
+		Transform stall = Game.Find<CsStuntRingStall>().transform;
+		float x = ring.position.x;
+		float y = boost.position.y;
+
+		Game.Run(1f);
+
+		Assert.InRange(ring.localEulerAngles.z, 19f, 21f);
+		Assert.InRange(stall.localEulerAngles.z, 19f, 21f);
+		Assert.NotEqual(x, ring.position.x);
+		Assert.InRange(ring.position.x, 290f, 310f);
+		Assert.NotEqual(y, boost.position.y);
+		Assert.InRange(boost.position.y, 30f, 70f);
+	}
+
+	// J6
+	[Fact]
+	public void EachPickupPaysOnce()
+	{
+		CsGameManager game = Game.Level();
+		CsPlayer player = game.player;
+		Game.Enter(Game.Find<CsCoin>(), player);
+		Assert.Equal(1, Game.Stats[1]);
+		Assert.Equal(1, PlayerPrefs.GetInt("Achievement Collect 1000 Coins"));
+
+		CsCrowd crowd = Game.Find<CsCrowd>();
+		Game.Enter(crowd, player);
+		Game.Enter(crowd, player);
+		Game.Enter(Game.Find<CsSmallGapBonus>(), player);
+		Game.Enter(Game.Find<CsSmallGapBonus>(), player);
+		Assert.Equal(21, Game.Stats[1]);
+		Assert.Equal(650, game.targetScore);
+		Assert.Equal(650, game.levelBonusScore);
+		Assert.True(game.crowdText.enabled && game.smallGapText.enabled);
+		Game.Run(2.1f);
+		Assert.False(game.crowdText.enabled || game.smallGapText.enabled);
+
+		Game.Enter(Game.Find<CsExtraLife>(), player);
+		Game.Enter(Game.Find<CsCloverleaf>(), player);
+		Assert.Equal(4, game.lives);
+		Assert.Equal(4, PlayerPrefs.GetInt("Lives"));
+		Assert.Equal("X 4", game.numberLivesText.text);
+
+		CsCloudInteract cloud = Game.Find<CsCloudInteract>();
+		Game.Enter(cloud, player);
+		Game.Enter(cloud, player);
+		Assert.False(cloud.cloud.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("Achievement Destroy 10 Clouds"));
+		Game.Run(0.3f);
+		Assert.True(player.boostParticle.activeSelf);
+
+		float speed = player.forwardSpeed;
+		Game.Enter(Game.Find<CsCloudIce>(), player);
+		Assert.Equal(speed / 2f, player.forwardSpeed);
+		Game.Enter(Game.Find<CsDarkCloud>(), player);
+		Assert.True(Game.Find<CsDarkCloud>().explosion.activeSelf);
+		Game.Run(1.3f);
+		Assert.Equal(speed, player.forwardSpeed);
+	}
+
+	[Fact]
+	public void TheSpawnerSpawnsCoinAmountCoins()
+	{
+		Game.Level();
+		Game.Run(0.5f);
+		Assert.Equal(Game.Find<CsCoinSpawner>().coinAmount, Object.FindObjectsOfType<CsCoin>().Count(coin => coin.name == "Coin(Clone)"));
+	}
+
+	// Mode 1 (the level select) has no coins to collect and no hearts.
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	public void CoinsAndHeartsShowOnlyInMode0(int gameMode)
+	{
+		Game.Level(gameMode);
+		Assert.Equal(gameMode == 0, Game.Find<CsCoinHolder>().coinHolder.activeSelf);
+		Assert.Equal(gameMode == 0, Game.Find<CsExtraLife>() != null);
+		Assert.Equal(gameMode == 0, Game.Find<CsCloverleaf>() != null);
+	}
+
+	// J7
+	[Fact]
+	public void ACrashCostsOneLifeThenOffersAReplay()
+	{
+		CsGameManager game = Game.Level();
+		game.player.gameObject.SendMessage("OnCollisionEnter", new Collision(GameObject.FindWithTag("Obstacle")));
+		Assert.Equal(1, game.lives);
+		Assert.Equal(1, PlayerPrefs.GetInt("Lives"));
+		Game.Run(2.1f);
+		Assert.True(game.replayMenu.activeSelf);
+		Assert.Equal(0f, Time.timeScale);
+
+		game.ReplayLevelButton();
+		Game.Open("Level 1");
+		Assert.Equal(1, Game.Find<CsGameManager>().lives);
+	}
+
+	[Fact]
+	public void AnAirHitCostsOneLifeOnce()
+	{
+		CsGameManager game = Game.Level();
+		Game.Enter(game.player, Tagged("AirObstacle"));
+		Game.Run(1f);
+		game.player.gameObject.SendMessage("OnCollisionEnter", new Collision(GameObject.FindWithTag("Obstacle")));
+		Game.Run(2.1f);
+		Assert.Equal(1, game.lives);
+		Assert.True(game.replayMenu.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(1, 0, "replay")]
+	[InlineData(0, 0, "continue")]
+	[InlineData(0, 1, "lose")]
+	public void GameOverShowsTheMenuForTheLivesLeft(int lives, int extraLife, string menu)
+	{
+		CsGameManager game = Game.Level();
+		game.lives = lives;
+		game.extraLife = extraLife;
+		PlayerPrefs.SetInt("ExtraLife", extraLife);
+
+		game.GameOver();
+
+		Assert.Equal(menu == "replay", game.replayMenu.activeSelf);
+		Assert.Equal(menu == "continue", game.continueMenu.activeSelf);
+		Assert.Equal(menu == "lose", game.loseMenu.activeSelf);
+		Assert.Equal(0, PlayerPrefs.GetInt("ExtraLife"));
+	}
+
+	[Fact]
+	public void BoundariesWarnStallAndEndTheGame()
+	{
+		CsGameManager game = Game.Level();
+		Game.Run(2.1f);
+		Game.Enter(game.player, Tagged("OutOfBound"));
+		Assert.True(game.OutOfArea.activeSelf);
+		game.player.gameObject.SendMessage("OnTriggerExit", Tagged("OutOfBound").GetComponent<Collider>());
+		Assert.False(game.OutOfArea.activeSelf);
+
+		Game.Enter(game.player, Tagged("StallBoundary"));
+		Assert.True(game.player.controlsOff);
+		Game.Run(3.1f);
+		Assert.False(game.player.controlsOff);
+
+		Game.Enter(game.player, Tagged("DeathBoundaries"));
+		Assert.True(game.replayMenu.activeSelf);
+	}
+
+	// J8: a thousand a life left, none for no life.
+	[Theory]
+	[InlineData(0, 0)]
+	[InlineData(1, 1000)]
+	[InlineData(2, 2000)]
+	[InlineData(3, 3000)]
+	[InlineData(4, 4000)]
+	[InlineData(5, 5000)]
+	public void TheLivesLeftTally(int lives, int score)
+	{
+		CsGameManager game = Game.Level();
+		game.lives = lives;
+		game.LevelScoreTotal();
+		Assert.Equal(score, game.levelLivesLeftScore);
+		Assert.Equal(3000, game.levelRingScore);
+	}
+
+	[Theory]
+	[InlineData(9f, 2000, 3)]
+	[InlineData(10f, 1000, 2)]
+	[InlineData(15f, 500, 1)]
+	[InlineData(20f, 0, 0)]
+	public void TheTimeTallyAndStarsFollowTheLimits(float seconds, int score, int stars)
+	{
+		CsGameManager game = Game.Level();
+		game.levelComplete = true;
+		game.ringCompleted = game.totalRing;
+		game.timer.seconds = seconds;
+
+		game.ScoreTime();
+
+		Assert.Equal(score, game.leveltimerScore);
+		Assert.Equal(stars, new[] { game.starOne, game.starTwo, game.starThree }.Count(star => star.activeSelf));
+		Assert.Equal(1, PlayerPrefs.GetInt("Level 1 completed"));
+	}
+
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1)]
+	public void StarsAreSavedOnlyInMode1(int gameMode)
+	{
+		CsGameManager game = Game.Level(gameMode);
+		game.levelComplete = true;
+		game.ringCompleted = game.totalRing;
+		game.ScoreTime();
+		Assert.Equal(gameMode, PlayerPrefs.GetInt("Level 1 star_3"));
+	}
+
+	[Theory]
+	[InlineData(5000, 5000)]
+	[InlineData(3000, 4000)]
+	public void TheHighScoreIsKeptOnlyWhenBeaten(int best, int expected)
+	{
+		CsGameManager game = Game.Level();
+		game.finalScore = Game.Stats[2] = best;
+		game.levelCurrentScore = 4000;
+		game.GameFinished();
+		Game.Launch();
+		Assert.Equal(expected, Game.Stats[2]);
+	}
+
+	[Fact]
+	public void PassingTheLastRingTalliesTheLevelAndCarriesItsScore()
+	{
+		CsGameManager game = Game.Level();
+		Game.Run(2.1f);
+		foreach (MonoBehaviour ring in new MonoBehaviour[] { Game.Find<CsStuntRing>(), Game.Find<CsStuntRingBoost>(), Game.Find<CsStuntRingStall>() })
+		{
+			Game.Enter(ring, game.player);
+		}
+		Game.Run(0.1f);
+		Assert.True(game.player.levelComplete);
+		Assert.True(Game.Find<CsFireworkWin>().fireworkHolder.activeSelf);
+		Game.Run(2f);
+		Assert.True(game.win.activeSelf);
+		Game.Run(3f);
+
+		// Two lives, three stars and the three rings.
+		Assert.Equal(2000 + 2000 + 3000, game.levelScore);
+		Assert.Equal(game.levelScore, game.levelCurrentScore);
+		Assert.Equal(game.levelScore, Game.Stats[2]);
+		Assert.Equal(game.levelScore, PlayerPrefs.GetInt("FollowUpScore"));
+
+		game.NextLevel();
+		Game.Open("Level 2");
+		Assert.Equal(7000, Game.Find<CsGameManager>().currentScore);
+	}
+
+	[Fact]
+	public void AfterTheLastLevelNextLevelOpensTheMainMenu()
+	{
+		Game.Level();
+		SceneManager.LoadScene("Level 60");
+		Game.Open("Level 60");
+		Assert.Equal(1, PlayerPrefs.GetInt("Achievement Reach Level 60"));
+		Game.Find<CsGameManager>().NextLevel();
+		Game.Open("Main Menu");
+	}
+
+	// J9
+	[Fact]
+	public void PauseStopsTheGameAndResumeRestartsIt()
+	{
+		CsGameManager game = Game.Level();
+		Game.Run(2.1f);
+		game.PauseButton();
+		float x = game.player.transform.position.x;
+		Game.Run(1f);
+		Assert.Equal(x, game.player.transform.position.x);
+		Assert.True(game.pauseMenu.activeSelf);
+
+		Engine.PressKey(KeyCode.Escape);
+		Game.Run(0.1f);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(game.pauseMenu.activeSelf);
+		Assert.True(game.player.transform.position.x > x);
+	}
+
+	[Fact]
+	public void CameraSettingsAreKeptAcrossARestart()
+	{
+		CsGameManager game = Game.Level();
+		Game.Find<CsOptionMenu>().ButtonCamera2X();
+		Assert.Equal(200f, game.mainCamera.distance);
+		game.ReplayLevelButton();
+		Game.Open("Level 1");
+		game = Game.Find<CsGameManager>();
+		Assert.Equal(200f, game.mainCamera.distance);
+
+		game.SliderCameraDistance(250f);
+		game.ReplayLevelButton();
+		Game.Open("Level 1");
+		Assert.Equal(250f, Game.Find<CsCamera>().distance);
+
+		Game.Find<CsGameManager>().ButtonMuteEnable();
+		Assert.True(CsAudioManager.instance.fxSource.mute);
+		Game.Find<CsGameManager>().FadeButton();
+		Assert.Equal(1f, Game.Find<CsGameManager>().fadeImage.color.a);
+	}
+
+	// J10
+	[Theory]
+	[InlineData(300, 50, 2)]
+	[InlineData(200, 200, 0)]
+	public void AReviveCostsTwoHundredFiftyCoins(int coins, int coinsLeft, int lives)
+	{
+		CsGameManager game = Game.Level();
+		game.lives = 0;
+		Game.Stats[1] = coins;
+		game.GameOver();
+
+		game.PayReviveButton();
+
+		Assert.Equal(coinsLeft, Game.Stats[1]);
+		Assert.Equal(lives, game.lives);
+		Assert.Equal(lives > 0, game.replayMenu.activeSelf);
+		Assert.Equal(lives > 0 ? 1 : 0, PlayerPrefs.GetInt("ExtraLife"));
+	}
+
+	[Theory]
+	[InlineData(ShowResult.Finished)]
+	[InlineData(ShowResult.Skipped)]
+	[InlineData(ShowResult.Failed)]
+	public void TheReviveAdGivesTwoLivesOnlyWhenWatched(ShowResult result)
+	{
+		CsGameManager game = Game.Level();
+		game.lives = 0;
+		Advertisement.result = result;
+
+		Game.Find<CsUnityAdExtraLife>().ShowAd();
+
+		bool finished = result == ShowResult.Finished;
+		Assert.Equal(finished ? 2 : 0, game.lives);
+		Assert.Equal(finished ? 1 : 0, PlayerPrefs.GetInt("ExtraLife"));
+		Assert.Equal(finished ? 1 : 0, PlayerPrefs.GetInt("Achievement Watch 10 Ads"));
+		Assert.Equal(finished, game.replayMenu.activeSelf);
+		Assert.Equal(result == ShowResult.Failed, game.errorMenu.activeSelf);
+	}
+}
