@@ -60,14 +60,14 @@ public static class Scenes
 		Add<CsPlaneRotation>("Showcase Plane");
 		Add<CsRotor>("Propeller").rotorZ = 720f;
 		Add<CsSaveiconSpin>("Save Icon");
-		Add<CsHotBalloon>("Hot Air Balloon").hotAirBalloonPingPong = true;
+		Place(Add<CsHotBalloon>("Hot Air Balloon"), new Vector3(-200f, 0f, 300f)).hotAirBalloonPingPong = true;
 		CsHelicopterPingPong helicopter = Add<CsHelicopterPingPong>("Helicopter");
 		helicopter.helicopter = helicopter.gameObject;
-		Trigger(helicopter, 20f);
+		Place(helicopter, new Vector3(200f, 0f, 300f));
 		CsRespawnPlane plane = Add<CsRespawnPlane>("Background Plane");
 		plane.directionX = 40f;
 		plane.respawnPos = Points(new Vector3(-400f, 60f, 200f), new Vector3(-400f, 120f, 200f));
-		Trigger(plane, 10f);
+		Place(plane, plane.respawnPos[0].position);
 		Finish(new Vector3(400f, 90f, 200f));
 	}
 

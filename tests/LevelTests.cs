@@ -420,4 +420,66 @@ public class LevelTests
 		Assert.Equal(finished, game.replayMenu.activeSelf);
 		Assert.Equal(result == ShowResult.Failed, game.errorMenu.activeSelf);
 	}
+
+	// J21
+	[Fact]
+	public void TheSceneryMoves()
+	{
+		Game.Install();
+		Transform menuPlane = Game.Find<CsMainMenuPlane>().transform;
+		Transform background = Game.Find<CsRespawnPlane>().transform;
+		CsHelicopterFB heli = Game.Find<CsHelicopterFB>();
+		CsAdBlimp blimp = Game.Find<CsAdBlimp>();
+		Transform[] bobbing = { heli.transform, blimp.transform, Game.Find<CsHotBalloon>().transform, Game.Find<CsHelicopterPingPong>().transform };
+		float[] heights = bobbing.Select(t => t.position.y).ToArray();
+		Transform[] spinning = { Game.Find<CsRotor>().transform, Game.Find<CsPlaneRotation>().transform, Game.Find<CsSaveiconSpin>().transform };
+		Vector3[] angles = spinning.Select(t => t.localEulerAngles).ToArray();
+		Vector3 start = menuPlane.position;
+		float x = background.position.x;
+
+		Game.Run(0.25f);
+
+		Assert.Equal(start.z + 5f, menuPlane.position.z, 3);
+		Assert.Equal(x + 10f, background.position.x, 3);
+		Assert.Equal(180f, (spinning[0].localEulerAngles.z - angles[0].z + 360f) % 360f, 1);
+		Assert.Equal(2.5f, (spinning[1].localEulerAngles.y - angles[1].y + 360f) % 360f, 1);
+		Assert.Equal(335f, (spinning[2].localEulerAngles.z - angles[2].z + 360f) % 360f, 1);
+		for (int i = 0; i < bobbing.Length; i++)
+		{
+			Assert.NotEqual(heights[i], bobbing[i].position.y);
+			Assert.InRange(bobbing[i].position.y, 5f, 55f);
+		}
+
+		heli.helicopterFlying = blimp.blimpFlying = false;
+		float z = heli.transform.position.z;
+		float y = blimp.transform.position.y;
+		CsHelicopterPingPong helicopter = Game.Find<CsHelicopterPingPong>();
+		helicopter.gameObject.SendMessage("OnTriggerEnter");
+		Game.Run(0.25f);
+		Assert.Equal(z + 2.5f, heli.transform.position.z, 3);
+		Assert.Equal(y, blimp.transform.position.y);
+		Assert.True(helicopter.explosion.activeSelf);
+		Assert.False(helicopter.helicopter.activeSelf);
+
+		background.GetComponent<CsRespawnPlane>().stopPlane = true;
+		Game.Run(12.1f);
+		Assert.False(background.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void CloudsAndPlanesRespawnAtASpawnPointOnFinish()
+	{
+		Game.Install();
+		CsRespawnPlane plane = Game.Find<CsRespawnPlane>();
+		Game.Enter(plane, Tagged("Finish"));
+		Assert.Contains(plane.transform.position, plane.respawnPos.Select(p => p.position));
+
+		Game.Level();
+		CsCloud cloud = Game.Find<CsCloud>();
+		float x = cloud.transform.position.x;
+		Game.Run(1f);
+		Assert.Equal(x + cloud.directionX, cloud.transform.position.x, 3);
+		Game.Enter(cloud, Tagged("Finish"));
+		Assert.Contains(cloud.transform.position, cloud.respawnPos.Select(p => p.position));
+	}
 }
