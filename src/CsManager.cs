@@ -17,6 +17,12 @@ public class CsManager : MonoBehaviour {
 		Instance = this;
 		// Kept alive across scene loads; a copy in each scene would add another instance.
 		DontDestroyOnLoad (gameObject);
+		// The stored total is read at start and written on quit.
+		LoadLocal ();
+	}
+
+	void OnApplicationQuit () {
+		SaveLocal ();
 	}
 	
 	// Update is called once per frame

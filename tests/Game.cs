@@ -35,6 +35,7 @@ static class Game
 		PlayGamesPlatform.signInRefused = !signIn;
 		Advertisement.result = ShowResult.Finished;
 		FB.refuseLogin = FB.cancelLogin = false;
+		Everyplay.StopRecording();
 		Launch();
 	}
 

@@ -127,6 +127,17 @@ public class LaunchTests
 		Assert.Equal(2, Game.Stats[1]);
 	}
 
+	[Fact]
+	public void TotalPlayTimeAddsUpAcrossRuns()
+	{
+		Game.Install();
+		Game.Run(2f);
+		Application.Quit();
+		Game.Launch();
+		Game.Run(1f);
+		Assert.InRange(CsManager.Instance.TotalPlayTime, 3f, 3.2f);
+	}
+
 	// J22
 	[Fact]
 	public void TheSaveTestKeepsItsEightPlaneStats()

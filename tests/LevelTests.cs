@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.SceneManagement;
@@ -119,6 +120,7 @@ public class LevelTests
 		Game.Enter(Game.Find<CsCoin>(), player);
 		Assert.Equal(1, Game.Stats[1]);
 		Assert.Equal(1, PlayerPrefs.GetInt("Achievement Collect 1000 Coins"));
+		Assert.Equal(1, PlayGamesPlatform.Instance.achievements["ACHIEVEMENT_ID_COLLECT_1000_COINS"]);
 
 		CsCrowd crowd = Game.Find<CsCrowd>();
 		Game.Enter(crowd, player);
