@@ -13,8 +13,7 @@ namespace Facebook.Unity
 
 	public enum HttpMethod
 	{
-		GET,
-		POST
+		GET
 	}
 
 	public interface IResult

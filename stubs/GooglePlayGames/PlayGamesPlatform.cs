@@ -156,8 +156,7 @@ namespace GooglePlayGames.BasicApi
 {
 	public enum DataSource
 	{
-		ReadCacheOrNetwork,
-		ReadNetworkOnly
+		ReadCacheOrNetwork
 	}
 
 	public class PlayGamesClientConfiguration
@@ -181,8 +180,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 {
 	public enum ConflictResolutionStrategy
 	{
-		UseLongestPlaytime,
-		UseOriginal
+		UseLongestPlaytime
 	}
 
 	public enum SavedGameRequestStatus

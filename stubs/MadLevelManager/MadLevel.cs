@@ -15,8 +15,7 @@ namespace MadLevelManager
 		public enum Type
 		{
 			Other,
-			Level,
-			Extra
+			Level
 		}
 
 		static List<(Type type, string name)> configuration;

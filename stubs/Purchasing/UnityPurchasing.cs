@@ -13,8 +13,7 @@ namespace UnityEngine.Purchasing
 
 	public enum PurchaseProcessingResult
 	{
-		Complete,
-		Pending
+		Complete
 	}
 
 	public enum PurchaseFailureReason

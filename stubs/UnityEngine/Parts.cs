@@ -111,11 +111,10 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
-			return new Sprite { texture = texture, rect = rect };
+			return new Sprite { texture = texture };
 		}
 	}
 
@@ -130,7 +129,7 @@ namespace UnityEngine
 	{
 		public bool enabled { get; set; } = true;
 		public bool isTrigger { get; set; }
-		public Vector3 size { get; set; } = Vector3.one;
+		public Vector3 size { get; set; } = new Vector3(1f, 1f, 1f);
 	}
 
 	public class Collision
