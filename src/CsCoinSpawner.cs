@@ -22,6 +22,8 @@ public class CsCoinSpawner : MonoBehaviour
 	public int coinAmount;
 	// iteration int
 	public int i;
+	// Spawn points not used yet
+	private List<Transform> spawnpoints;
 
 	/// <summary>
 	/// /// Start is called just before any of the Update methods is called the first time.
@@ -30,6 +32,9 @@ public class CsCoinSpawner : MonoBehaviour
 	{
 		// Loads Player Perfs GameMode data
 		gameMode = PlayerPrefs.GetInt("GameMode");
+
+		// Creates new list that adds all coin spawnpoints to this list
+		spawnpoints = new List<Transform> (this.spawnCoins);
 
 		// If game mode is level mode
 		if (gameMode == 0) {
@@ -50,11 +55,8 @@ public class CsCoinSpawner : MonoBehaviour
 	// Spawn 
 	public void Spawn()
 	{
-		// Creates new list that adds all coin spawnpoints to this list
-		System.Collections.Generic.List<Transform> spawnpoints = new System.Collections.Generic.List<Transform> (this.spawnCoins);
-
-		// Spawns coinAmount coins, with i starting at 0. There must also be more spawn points than
-		// spawnpointAmount, or nothing spawns.
+		// Spawns coinAmount coins, with i starting at 0. Spawning also stops once only
+		// spawnpointAmount unused spawn points are left.
 		if (i < coinAmount) {
 			// If the spawn points are smaller or equal to the spawnpoint amount
 			if (spawnpoints.Count <= spawnpointAmount) {

@@ -465,6 +465,7 @@ public class CsGameManager : MonoBehaviour {
 		player.Win();
 		timer.timerOn = false;
 		yield return new WaitForSeconds(2.0f);
+		ScoreTime();
 		LevelScoreTotal ();
 		LevelComplete();
 
@@ -551,7 +552,7 @@ public class CsGameManager : MonoBehaviour {
 	{
 		// Each ring is worth 1000, so 8 rings give 8000.
 		levelRingScore = totalRing * 1000;
-		if (lives == 5) 
+		if (lives >= 5) 
 		{
 			levelLivesLeftScore = 5000;
 		}

@@ -31,11 +31,11 @@ public class CsTimer : MonoBehaviour
         if (timerOn == true)
         {
             minutes = (int)(Time.timeSinceLevelLoad / 60f);
-            seconds = (int)(Time.timeSinceLevelLoad % 60f);
+            seconds = (int)(Time.timeSinceLevelLoad);
             // Hundredths of a second, e.g. 12.345 s gives 34.
             fraction = (int)(Time.timeSinceLevelLoad * 100) % 100;
 
-            // Minutes are computed but not shown, so the display wraps to 00 after 59.99 seconds.
+            // Minutes are computed but not shown; the seconds count on past 59.
             counterText.text = seconds.ToString("00") + ":" + fraction.ToString("00");
         }
     }

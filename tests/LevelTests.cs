@@ -47,13 +47,15 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void TheCameraFollowsWithinItsBounds()
+	public void TheCameraFollowsWithinItsBoundsAndTheTimerCountsOnPastAMinute()
 	{
 		CsGameManager game = Game.Level();
 		game.player.transform.position = new Vector3(5000f, 500f, 0f);
 		Game.Run(1f);
 		Assert.Equal(new Vector3(1000f, 120f, -300f), game.mainCamera.transform.position);
 		Assert.StartsWith("01:", game.timer.counterText.text);
+		Game.Run(69f);
+		Assert.StartsWith("70:", game.timer.counterText.text);
 	}
 
 	// J5
@@ -157,12 +159,19 @@ public class LevelTests
 		Assert.Equal(speed, player.forwardSpeed);
 	}
 
-	[Fact]
-	public void TheSpawnerSpawnsCoinAmountCoins()
+	// Each spawn takes its point off the list: coinAmount coins, or fewer once only
+	// spawnpointAmount points are left (one coin spawned on the first frame).
+	[Theory]
+	[InlineData(0, 3)]
+	[InlineData(2, 2)]
+	public void TheSpawnerUsesEachPointOnce(int spawnpointAmount, int coins)
 	{
 		Game.Level();
+		Game.Find<CsCoinSpawner>().spawnpointAmount = spawnpointAmount;
 		Game.Run(0.5f);
-		Assert.Equal(Game.Find<CsCoinSpawner>().coinAmount, Object.FindObjectsOfType<CsCoin>().Count(coin => coin.name == "Coin(Clone)"));
+		CsCoin[] spawned = Object.FindObjectsOfType<CsCoin>().Where(coin => coin.name == "Coin(Clone)").ToArray();
+		Assert.Equal(coins, spawned.Length);
+		Assert.Equal(coins, spawned.Select(coin => coin.transform.position.x).Distinct().Count());
 	}
 
 	// Mode 1 (the level select) has no coins to collect and no hearts.
@@ -252,6 +261,7 @@ public class LevelTests
 	[InlineData(3, 3000)]
 	[InlineData(4, 4000)]
 	[InlineData(5, 5000)]
+	[InlineData(6, 5000)]
 	public void TheLivesLeftTally(int lives, int score)
 	{
 		CsGameManager game = Game.Level();
@@ -317,8 +327,14 @@ public class LevelTests
 		Game.Run(0.1f);
 		Assert.True(game.player.levelComplete);
 		Assert.True(Game.Find<CsFireworkWin>().fireworkHolder.activeSelf);
-		Game.Run(2f);
-		Assert.True(game.win.activeSelf);
+		for (int frame = 0; !game.win.activeSelf; frame++)
+		{
+			Assert.True(frame < 200);
+			Engine.Frame();
+		}
+		// On the tallies' first frame the time score is in, so the bonus tally waits its turn.
+		Assert.Equal(2000 + 2000 + 3000, PlayerPrefs.GetInt("FollowUpScore"));
+		Assert.Equal("0", game.bonusScore.text);
 		Game.Run(3f);
 
 		// Two lives, three stars and the three rings.
