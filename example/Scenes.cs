@@ -121,16 +121,19 @@ public static class Scenes
 		boost.height = 40;
 		Ring<CsStuntRingStall>(900f).ringSpining = true;
 
-		// Pickups
-		Coin(new Vector3(150f, 50f, 0f));
-		Coin(new Vector3(450f, 50f, 0f));
+		// Pickups: the track's coins and the coin spawner sit under the coin holder.
+		GameObject coins = Make("Coins");
+		Add<CsCoinHolder>("Coin Holder").coinHolder = coins;
+		Coin(new Vector3(150f, 50f, 0f)).transform.parent = coins.transform;
+		Coin(new Vector3(450f, 50f, 0f)).transform.parent = coins.transform;
 		GameObject coinPrefab = Coin(Vector3.zero).gameObject;
 		Engine.Prefab(coinPrefab);
 		CsCoinSpawner spawner = Add<CsCoinSpawner>("Coin Spawner");
+		spawner.transform.parent = coins.transform;
+		spawner.coinHolder = coins;
 		spawner.coin = coinPrefab;
 		spawner.coinAmount = 3;
 		spawner.spawnCoins = Points(new Vector3(700f, 50f, 0f), new Vector3(750f, 50f, 0f), new Vector3(800f, 50f, 0f), new Vector3(850f, 50f, 0f));
-		Add<CsCoinHolder>("Coin Holder").coinHolder = Make("Coins");
 		CsExtraLife heart = Place(Add<CsExtraLife>("Heart"), new Vector3(250f, 50f, 0f));
 		heart.heartPrefab = heart.gameObject;
 		CsCloverleaf clover = Place(Add<CsCloverleaf>("Cloverleaf"), new Vector3(500f, 50f, 0f));
@@ -235,7 +238,8 @@ public static class Scenes
 		return collider;
 	}
 
-	// Runs a builder, then gives every reference it left empty a blank placeholder.
+	// Runs a builder, then gives every reference it left empty a blank placeholder; audio channels
+	// go on the component's own object.
 	static void Build(Action build)
 	{
 		added.Clear();
@@ -280,7 +284,7 @@ public static class Scenes
 				type == typeof(AudioClip) ? new AudioClip(field.Name) :
 				type == typeof(Text) ? Make(field.Name).AddComponent<Text>() :
 				type == typeof(Image) || type == typeof(Graphic) ? Make(field.Name).AddComponent<Image>() :
-				type == typeof(AudioSource) ? Make(field.Name).AddComponent<AudioSource>() :
+				type == typeof(AudioSource) ? component.gameObject.AddComponent<AudioSource>() :
 				type == typeof(Transform) ? Make(field.Name).transform : null;
 			if (placeholder != null)
 			{

@@ -180,8 +180,14 @@ public class LevelTests
 	[InlineData(1)]
 	public void CoinsAndHeartsShowOnlyInMode0(int gameMode)
 	{
-		Game.Level(gameMode);
+		CsGameManager game = Game.Level(gameMode);
 		Assert.Equal(gameMode == 0, Game.Find<CsCoinHolder>().coinHolder.activeSelf);
+		// The coins go with their holder: the plane flying through one is paid only in mode 0.
+		game.player.transform.position = new Vector3(150f, 50f, 0f);
+		Contacts.Step();
+		Game.Run(0.5f);
+		Assert.Equal(gameMode == 0 ? 1 : 0, Game.Stats[1]);
+		Assert.Equal(gameMode == 0 ? 4 : 0, Object.FindObjectsOfType<CsCoin>().Length);
 		Assert.Equal(gameMode == 0, Game.Find<CsExtraLife>() != null);
 		Assert.Equal(gameMode == 0, Game.Find<CsCloverleaf>() != null);
 	}

@@ -93,6 +93,24 @@ public class MenuTests
 		Assert.InRange(CsAudioManager.instance.fxSource.pitch, 0.95f, 1.05f);
 	}
 
+	// The channels go where the shared manager goes: into a level and back to the menu.
+	[Fact]
+	public void TheAudioChannelsLiveOnWithTheSharedManager()
+	{
+		CsGameManager game = Game.Level();
+		CsAudioManager audio = CsAudioManager.instance;
+		AudioSource[] channels = { audio.fxSource, audio.musicSource, audio.gameMusicSource, audio.playerSource, audio.coinSource, audio.bonusSource, audio.UISource, audio.ringSource, audio.OtherSource };
+		Assert.All(channels, channel => Assert.True(channel != null));
+		Assert.Same(game.musicSound, audio.musicSource.clip);
+		Assert.True(audio.musicSource.isPlaying);
+
+		game.GameFinished();
+		Game.Open("Main Menu");
+		Assert.Same(audio, CsAudioManager.instance);
+		Assert.All(channels, channel => Assert.True(channel != null));
+		Assert.Same(game.uiClickSound, audio.UISource.clip);
+	}
+
 	// J16
 	[Fact]
 	public void AnAchievementIsEarnedOnceAtItsGoalAndKeptAcrossRuns()

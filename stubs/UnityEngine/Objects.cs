@@ -56,7 +56,7 @@ namespace UnityEngine
 		// Components of the type on active objects of the scene.
 		public static T[] FindObjectsOfType<T>()
 		{
-			return Engine.objects.Where(o => o.activeSelf && !o.destroyed).SelectMany(o => o.components.OfType<T>()).ToArray();
+			return Engine.objects.Where(o => o.activeInHierarchy && !o.destroyed).SelectMany(o => o.components.OfType<T>()).ToArray();
 		}
 
 		public static T FindObjectOfType<T>()
@@ -82,6 +82,9 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public GameObject gameObject => this;
 
+		// Active only while it and every parent are.
+		internal bool activeInHierarchy => activeSelf && (transform.parent is null || transform.parent.gameObject.activeInHierarchy);
+
 		public GameObject(string name = "New Game Object")
 		{
 			this.name = name;
@@ -96,18 +99,34 @@ namespace UnityEngine
 				return;
 			}
 			activeSelf = value;
-			if (value)
+			// The object's children go with it.
+			foreach (GameObject go in Engine.objects.Where(o => o.Under(this)).ToList())
 			{
-				Engine.Awaken(this);
-			}
-			else
-			{
-				// Coroutines end with their object, as in Unity.
-				foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>())
+				if (value)
 				{
-					behaviour.coroutines.Clear();
+					Engine.Awaken(go);
+				}
+				else
+				{
+					// Coroutines end with their object, as in Unity.
+					foreach (MonoBehaviour behaviour in go.components.OfType<MonoBehaviour>())
+					{
+						behaviour.coroutines.Clear();
+					}
 				}
 			}
+		}
+
+		internal bool Under(GameObject ancestor)
+		{
+			for (Transform t = transform; !(t is null); t = t.parent)
+			{
+				if (ReferenceEquals(t.gameObject, ancestor))
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		public bool CompareTag(string tag)
@@ -130,13 +149,13 @@ namespace UnityEngine
 
 		public static GameObject FindWithTag(string tag)
 		{
-			return Engine.objects.FirstOrDefault(o => o.activeSelf && !o.destroyed && o.tag == tag);
+			return Engine.objects.FirstOrDefault(o => o.activeInHierarchy && !o.destroyed && o.tag == tag);
 		}
 
 		// Calls the method on each behaviour, with the value, or with none where it takes none.
 		public void SendMessage(string methodName, object value = null)
 		{
-			if (!activeSelf)
+			if (!activeInHierarchy)
 			{
 				return;
 			}
@@ -241,7 +260,7 @@ namespace UnityEngine
 		// Runs the routine to its first yield now; the engine resumes it each frame after Update.
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			if (!gameObject.activeSelf)
+			if (!gameObject.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the game object '" + gameObject.name + "' is inactive!");
 				return null;

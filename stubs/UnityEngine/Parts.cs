@@ -8,6 +8,8 @@ namespace UnityEngine
 	// No parenting here, so local values equal the world ones.
 	public class Transform : Component
 	{
+		// Set as a scene file holds the hierarchy; positions stay world positions.
+		public Transform parent { get; set; }
 		public Vector3 position { get; set; }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
 

@@ -88,7 +88,7 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour behaviour in Engine.Behaviours())
 			{
-				if (behaviour.gameObject.activeSelf)
+				if (behaviour.gameObject.activeInHierarchy)
 				{
 					behaviour.Call("OnApplicationQuit");
 				}
@@ -229,7 +229,7 @@ namespace UnityEngine
 		{
 			Vector3 d = direction.normalized;
 			float nearest = float.PositiveInfinity;
-			foreach (Collider collider in Engine.objects.Where(o => o.activeSelf).Select(o => o.GetComponent<Collider>()).Where(c => c != null && c.enabled))
+			foreach (Collider collider in Engine.objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Collider>()).Where(c => c != null && c.enabled))
 			{
 				Vector3 low = collider.transform.position - collider.size / 2f;
 				Vector3 high = collider.transform.position + collider.size / 2f;
