@@ -5,10 +5,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	// No parenting here, so local values equal the world ones.
+	// The parent only holds the hierarchy: positions are world ones, so local values equal them.
 	public class Transform : Component
 	{
-		// Set as a scene file holds the hierarchy; positions stay world positions.
 		public Transform parent { get; set; }
 		public Vector3 position { get; set; }
 		public Quaternion rotation { get; set; } = Quaternion.identity;
