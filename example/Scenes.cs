@@ -39,8 +39,7 @@ public static class Scenes
 
 	public static void MainMenu()
 	{
-		// The channels start unmuted.
-		Add<CsAudioManager>("Audio Manager", "audioManager").mute = false;
+		Add<CsAudioManager>("Audio Manager", "audioManager");
 		Add<AchievementManager>("Achievement Manager", "AchievementManager");
 		CsMainMenu menu = Add<CsMainMenu>("Main Manager", "Main Manager");
 		// The Everyplay panel holds the recorder's start, stop and replay buttons.

@@ -21,7 +21,7 @@ public class CsAudioManager : MonoBehaviour {
 	public static CsAudioManager instance = null;
 	public float lowPitchRange = .95f;			
 	public float highPitchRange = 1.05f;		
-	public bool mute = true;
+	public bool mute = false;
 	public int muteSave;
 	public GameObject muteButton;
 	public GameObject muteButtonDisabled;
