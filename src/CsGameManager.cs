@@ -81,6 +81,7 @@ public class CsGameManager : MonoBehaviour {
 	public int levelCurrenttimerScore;
 	public int levelCurrentBonusScore;
 	public int levelCurrentScore;
+	private List<string> talliesStarted = new List<string>();
 
 	public Text ringScore;
 	public Text timerScore;
@@ -234,9 +235,8 @@ public class CsGameManager : MonoBehaviour {
 		UpdateScore();
 		UpdateCoinAmount();
 
-		// This stays true on every frame after the last ring, so a new LevelPassed coroutine is
-		// started each frame until the scene changes.
-		if (ringCompleted == totalRing && death== false) 
+		// LevelPassed starts once, on the first frame after the last ring.
+		if (ringCompleted == totalRing && death== false && levelComplete == false) 
 		{
 			levelComplete = true;
 			StartCoroutine(LevelPassed());
@@ -469,6 +469,12 @@ public class CsGameManager : MonoBehaviour {
 		LevelScoreTotal ();
 		LevelComplete();
 
+		// The tallies are checked and shown again each frame.
+		while (true)
+		{
+			yield return null;
+			LevelScoreTotal ();
+		}
 	}
 
 	public void GameFinished()
@@ -581,23 +587,23 @@ public class CsGameManager : MonoBehaviour {
 
 
 		// Each tally only starts once the one before it has finished counting, so the breakdown
-		// fills in one line at a time.
-		StartCoroutine("TickerRing");
+		// fills in one line at a time; a started tally is not started again.
+		StartTally("TickerRing");
 		if (levelCurrentRingScore == levelRingScore) 
 		{
-			StartCoroutine("TickerLives");
+			StartTally("TickerLives");
 		}
 		if (levelCurrentLivesLeftScore == levelLivesLeftScore) 
 		{
-			StartCoroutine("TickerTimer");
+			StartTally("TickerTimer");
 		}
 		if (levelCurrenttimerScore == leveltimerScore) 
 		{
-			StartCoroutine("TickerBonus");
+			StartTally("TickerBonus");
 		}
 		if (levelCurrentBonusScore == levelBonusScore && levelCurrentLivesLeftScore == levelLivesLeftScore && levelCurrenttimerScore == leveltimerScore && levelCurrentRingScore == levelRingScore) 
 		{
-			StartCoroutine("TickerFinalScore");
+			StartTally("TickerFinalScore");
 			nextLevelUnlocked = true;
 		}
 
@@ -616,6 +622,16 @@ public class CsGameManager : MonoBehaviour {
 		HighScore();
 	}
 
+	// Starts the named tally's ticker unless it already runs.
+	void StartTally(string tally)
+	{
+		if (!talliesStarted.Contains(tally))
+		{
+			talliesStarted.Add(tally);
+			StartCoroutine(tally);
+		}
+	}
+
 	/// <summary>
 	/// Controls unlock at the third step, so the player cannot move during the first two seconds.
 	/// </summary>
@@ -624,7 +640,7 @@ public class CsGameManager : MonoBehaviour {
 		countDownOne.enabled = true;
 		CsAudioManager.instance.RandomiseSfx(countReadySound);
 		yield return new WaitForSeconds(1.0f);
-		CsAudioManager.instance.RandomiseSfx(countReadySound);
+		CsAudioManager.instance.RandomiseSfx(countSteadySound);
 		countDownOne.enabled = false;
 		countDownTwo.enabled = true;
 

@@ -341,7 +341,11 @@ public class LevelTests
 		// On the tallies' first frame the time score is in, so the bonus tally waits its turn.
 		Assert.Equal(2000 + 2000 + 3000, PlayerPrefs.GetInt("FollowUpScore"));
 		Assert.Equal("0", game.bonusScore.text);
-		Game.Run(3f);
+		// The level passes once, so one ticker counts the rings: a step each tick.
+		int rings = game.levelCurrentRingScore;
+		Engine.Frame();
+		Assert.Equal(rings + game.ScorePerTick, game.levelCurrentRingScore);
+		Game.Run(5f);
 
 		// Two lives, three stars and the three rings.
 		Assert.Equal(2000 + 2000 + 3000, game.levelScore);
