@@ -68,9 +68,9 @@ public class CsUnityAdExtraLife : MonoBehaviour
                 achievementManager.EarnAchievement("Watch 10 Ads");
                 achievementManager.EarnAchievement("Watch 25 Ads");
                 achievementManager.EarnAchievement("Watch 100 Ads");
-                Social.ReportProgress("YOUR_ACHIEVEMENT_ID_5", 1, success => { });
-                Social.ReportProgress("YOUR_ACHIEVEMENT_ID_6", 1, success => { });
-                Social.ReportProgress("YOUR_ACHIEVEMENT_ID_7", 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement("YOUR_ACHIEVEMENT_ID_5", 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement("YOUR_ACHIEVEMENT_ID_6", 1, success => { });
+                PlayGamesPlatform.Instance.IncrementAchievement("YOUR_ACHIEVEMENT_ID_7", 1, success => { });
                 // GameOver is called after the reward so it sees the added lives.
                 gameManager.GameOver();
                 break;
