@@ -195,54 +195,72 @@ public class CsUpgrade : MonoBehaviour {
 			planeOneUI.text = "SELECTED";
 			planeOneHolder.color = Color.green;		
 		}
+		else if(planeOneUnlocked == true)
+		planeOneUI.text = "SELECT";
 		
 		if(planePicked == 2)
 		{
 			planeTwoUI.text = "SELECTED";
 			planeTwoHolder.color = Color.green;			
 		}
+		else if(planeTwoUnlocked == true)
+		planeTwoUI.text = "SELECT";
 		
 		if(planePicked == 3)
 		{
 			planeThreeUI.text = "SELECTED";
 			planeThreeHolder.color = Color.green;			
 		}
+		else if(planeThreeUnlocked == true)
+		planeThreeUI.text = "SELECT";
 		
 		if(planePicked == 4)
 		{
 			planeFourUI.text = "SELECTED";
 			planeFourHolder.color = Color.green;			
 		}
+		else if(planeFourUnlocked == true)
+		planeFourUI.text = "SELECT";
 		
 		if(planePicked == 5)
 		{
 			planeFiveUI.text = "SELECTED";
 			planeFiveHolder.color = Color.green;			
 		}
+		else if(planeFiveUnlocked == true)
+		planeFiveUI.text = "SELECT";
 		
 		if(planePicked == 6)
 		{
 			planeSixUI.text = "SELECTED";
 			planeSixHolder.color = Color.green;			
 		}
+		else if(planeSixUnlocked == true)
+		planeSixUI.text = "SELECT";
 		
 		if(planePicked == 7)
 		{
 			planeSevenUI.text = "SELECTED";
 			planeSevenHolder.color = Color.green;			
 		}
+		else if(planeSevenUnlocked == true)
+		planeSevenUI.text = "SELECT";
 		
 		if(planePicked == 8)
 		{
 			planeEightUI.text = "SELECTED";
 			planeEightHolder.color = Color.green;			
 		}
+		else if(planeEightUnlocked == true)
+		planeEightUI.text = "SELECT";
 		
 		if(planePicked == 9)
 		{
 			planeNineUI.text = "SELECTED";
 			planeNineHolder.color = Color.green;			
 		}
+		else if(planeNineUnlocked == true)
+		planeNineUI.text = "SELECT";
 	
 	}
 	
@@ -319,6 +337,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeOneHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 1);
 		PlayerPrefs.Save();
+		planePicked = 1;
 	
 		menuPlaneOneSelect.SetActive(false);
 	}
@@ -327,6 +346,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeOneUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 1);
+		planePicked = 1;
 		
 		PlayerPrefs.SetInt("PlaneOneUnlocked", 1);
 		
@@ -395,6 +415,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeTwoHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 2);
 		PlayerPrefs.Save();
+		planePicked = 2;
 	
 		menuPlaneTwoSelect.SetActive(false);
 	}
@@ -403,6 +424,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeTwoUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 2);
+		planePicked = 2;
 		
 		PlayerPrefs.SetInt("PlaneTwoUnlocked", 1);
 		planeTwoHolder.color = Color.green;
@@ -469,6 +491,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeThreeHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 3);
 		PlayerPrefs.Save();
+		planePicked = 3;
 	
 		menuPlaneThreeSelect.SetActive(false);
 	}
@@ -477,6 +500,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeThreeUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 3);
+		planePicked = 3;
 		
 		PlayerPrefs.SetInt("PlaneThreeUnlocked", 1);
 		planeThreeHolder.color = Color.green;
@@ -544,6 +568,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeFourHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 4);
 		PlayerPrefs.Save();
+		planePicked = 4;
 	
 		menuPlaneFourSelect.SetActive(false);
 	}
@@ -552,6 +577,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeFourUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 4);
+		planePicked = 4;
 		
 		PlayerPrefs.SetInt("PlaneFourUnlocked", 1);
 		planeFourHolder.color = Color.green;
@@ -618,6 +644,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeFiveHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 5);
 		PlayerPrefs.Save();
+		planePicked = 5;
 	
 		menuPlaneFiveSelect.SetActive(false);
 	}
@@ -626,6 +653,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeFiveUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 5);
+		planePicked = 5;
 		
 		PlayerPrefs.SetInt("PlaneFiveUnlocked", 1);
 		planeFiveHolder.color = Color.green;
@@ -692,6 +720,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeSixHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 6);
 		PlayerPrefs.Save();
+		planePicked = 6;
 	
 		menuPlaneSixSelect.SetActive(false);
 	}
@@ -700,6 +729,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeSixUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 6);
+		planePicked = 6;
 		
 		PlayerPrefs.SetInt("PlaneSixUnlocked", 1);
 		planeSixHolder.color = Color.green;
@@ -766,6 +796,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeSevenHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 7);
 		PlayerPrefs.Save();
+		planePicked = 7;
 	
 		menuPlaneSevenSelect.SetActive(false);
 	}
@@ -774,6 +805,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeSevenUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 7);
+		planePicked = 7;
 		
 		PlayerPrefs.SetInt("PlaneSevenUnlocked", 1);
 		planeSevenHolder.color = Color.green;
@@ -840,6 +872,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeEightHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 8);
 		PlayerPrefs.Save();
+		planePicked = 8;
 	
 		menuPlaneEightSelect.SetActive(false);
 	}
@@ -848,6 +881,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeEightUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 8);
+		planePicked = 8;
 		
 		PlayerPrefs.SetInt("PlaneEightUnlocked", 1);
 		planeEightHolder.color = Color.green;
@@ -914,6 +948,7 @@ public class CsUpgrade : MonoBehaviour {
 		planeNineHolder.color = Color.green;
 		PlayerPrefs.SetInt("Plane", 9);
 		PlayerPrefs.Save();
+		planePicked = 9;
 	
 		menuPlaneNineSelect.SetActive(false);
 	}
@@ -922,6 +957,7 @@ public class CsUpgrade : MonoBehaviour {
 	{
 		planeNineUnlocked = true;	
 		PlayerPrefs.SetInt("Plane", 9);
+		planePicked = 9;
 		
 		PlayerPrefs.SetInt("PlaneNineUnlocked", 1);
 		planeNineHolder.color = Color.green;
