@@ -183,8 +183,12 @@ public class CsSaveManager : MonoBehaviour
         }
         else
         {
-            // Error handling goes here.
+            // A saved game that fails to open for a read leaves the local copy to load.
             Debug.Log("error save");
+            if (!isSaving)
+            {
+                LoadLocal();
+            }
         }
     }
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
@@ -62,6 +63,20 @@ public class LaunchTests
 		CsSaveManager.Instance.LoadCloud();
 		Assert.Equal(50, Game.Stats[1]);
 		Assert.Equal(1, Game.Stats[29]);
+	}
+
+	// A saved game that fails to open leaves the local copy to load.
+	[Fact]
+	public void AFailedCloudOpenLoadsTheLocalSave()
+	{
+		Game.Install();
+		Game.Stats[1] = 60;
+		CsSaveManager.Instance.SaveCloud();
+		PlayGamesPlatform.savedGameFails = true;
+
+		Game.Launch();
+
+		Assert.Equal(60, Game.Stats[1]);
 	}
 
 	[Theory]

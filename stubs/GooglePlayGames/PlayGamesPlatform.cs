@@ -1,6 +1,7 @@
 // Stand-in for Google Play Games (sign-in and saved games; not the real service). Sign-in answers
-// at once: it succeeds unless signInRefused is set. Achievements, scores and saved games are kept
-// in memory for as long as the process runs, as the service would keep them.
+// at once: it succeeds unless signInRefused is set; saved games fail to open while savedGameFails is
+// set. Achievements, scores and saved games are kept in memory for as long as the process runs, as
+// the service would keep them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +31,11 @@ namespace GooglePlayGames
 		/// Set by a test or the host: the player refuses to sign in.
 		/// </summary>
 		public static bool signInRefused;
+
+		/// <summary>
+		/// Set by a test or the host: saved games fail to open, as without a network.
+		/// </summary>
+		public static bool savedGameFails;
 
 		public static bool DebugLogEnabled { get; set; }
 		public static PlayGamesPlatform Instance => instance ??= new PlayGamesPlatform();
@@ -67,7 +73,7 @@ namespace GooglePlayGames
 		public static void Reset()
 		{
 			instance = null;
-			signInRefused = false;
+			signInRefused = savedGameFails = false;
 		}
 
 		public void IncrementAchievement(string achievementID, int steps, Action<bool> callback)
@@ -117,6 +123,11 @@ namespace GooglePlayGames
 				if (!Instance.user.authenticated)
 				{
 					callback(SavedGameRequestStatus.AuthenticationError, null);
+					return;
+				}
+				if (savedGameFails)
+				{
+					callback(SavedGameRequestStatus.InternalError, null);
 					return;
 				}
 				if (!games.TryGetValue(filename, out Metadata game))
@@ -186,6 +197,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 	public enum SavedGameRequestStatus
 	{
 		Success = 1,
+		InternalError = -2,
 		AuthenticationError = -3
 	}
 
