@@ -119,8 +119,8 @@ public class CsFBHolder : MonoBehaviour
 			// Returns to the name check
 			yield return null;
 		}
-		//Deal with name check again
-		DealWithFBMenus (CsFBManager.Instance.IsLoggedIn);
+		// Shows the name, leaving the menu as it is
+		dialogUsername.GetComponent<Text> ().text = "Hi," + CsFBManager.Instance.profileName;
 	}
 
 	// Coroutine waits for profile pic assignment
@@ -131,8 +131,8 @@ public class CsFBHolder : MonoBehaviour
 			// Returns to the picture check
 			yield return null;
 		}
-		//Deal with picture check again
-		DealWithFBMenus (CsFBManager.Instance.IsLoggedIn);
+		// Shows the picture, leaving the menu as it is
+		dialogProfilePic.GetComponent<Image> ().sprite = CsFBManager.Instance.profilePic;
 	}
 
 	// Defines Share method from CS FB Manager

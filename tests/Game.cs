@@ -34,7 +34,7 @@ static class Game
 		PlayGamesPlatform.Reset();
 		PlayGamesPlatform.signInRefused = !signIn;
 		Advertisement.result = ShowResult.Finished;
-		FB.refuseLogin = FB.cancelLogin = false;
+		FB.refuseLogin = FB.cancelLogin = FB.holdGraph = false;
 		Everyplay.StopRecording();
 		Launch();
 	}

@@ -1,5 +1,6 @@
 // Stand-in for the Facebook SDK (a sign-in service; not the real one). Every call answers at once.
 // Login succeeds unless refuseLogin or cancelLogin is set; the user's first name is firstName.
+// With holdGraph set, graph queries answer only when AnswerGraph is called.
 // A dialog hides the game while it is open, as the SDK's own screens do.
 using System;
 using System.Collections.Generic;
@@ -73,6 +74,18 @@ namespace Facebook.Unity
 		public static bool cancelLogin;
 		public static string firstName = "Sam";
 
+		/// <summary>
+		/// Set by a test: graph queries wait, as over a slow network, until AnswerGraph answers the
+		/// oldest of them.
+		/// </summary>
+		public static bool holdGraph;
+		static readonly Queue<Action> heldGraph = new Queue<Action>();
+
+		public static void AnswerGraph()
+		{
+			heldGraph.Dequeue()();
+		}
+
 		public static bool IsInitialized { get; private set; }
 		public static bool IsLoggedIn { get; private set; }
 
@@ -109,6 +122,11 @@ namespace Facebook.Unity
 			else
 			{
 				result.Error = "Unknown query " + query;
+			}
+			if (holdGraph)
+			{
+				heldGraph.Enqueue(() => callback(result));
+				return;
 			}
 			callback(result);
 		}
