@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using Facebook.Unity;
+using GooglePlayGames;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
@@ -33,6 +35,10 @@ public class ShopTests
 		Assert.Equal(finished ? 1 : 0, PlayerPrefs.GetInt("Achievement Watch 10 Ads"));
 		Game.Launch();
 		Assert.Equal(finished ? 750 : 0, Game.Stats[1]);
+
+		// Each watched ad counts toward the ad achievements.
+		Game.Find<CsUnityAds>().ShowAd();
+		Assert.Equal(finished ? 2 : 0, PlayGamesPlatform.Instance.achievements.GetValueOrDefault("YOUR_ACHIEVEMENT_ID_5"));
 	}
 
 	// J12
@@ -179,16 +185,32 @@ public class ShopTests
 		Assert.Equal(1000, upgrade.coins);
 		Assert.True(upgrade.planeThreeUnlocked);
 		Assert.Equal("SELECTED", upgrade.planeThreeUI.text);
+
+		// Unlocking another plane picks it, and only it shows as selected.
+		upgrade.ButtonPlaneTwoUnlock();
+		Engine.Frame();
+		Assert.Equal("SELECTED", upgrade.planeTwoUI.text);
+		Assert.Equal("SELECT", upgrade.planeThreeUI.text);
 	}
 
-	// J17
-	[Fact]
-	public void AFacebookLoginGreetsThePlayerWithNameAndPicture()
+	// J17: the profile's name and picture come at once, or over a slow network a frame apart.
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void AFacebookLoginGreetsThePlayerWithNameAndPicture(bool slow)
 	{
 		Game.Install();
+		FB.holdGraph = slow;
 		CsFBHolder facebook = Game.Find<CsFBHolder>();
 
 		facebook.FBlogin();
+		if (slow)
+		{
+			FB.AnswerGraph();
+			Engine.Frame();
+			FB.AnswerGraph();
+			Engine.Frame();
+		}
 
 		Assert.True(facebook.facebookMenu.activeSelf);
 		Assert.Equal("Hi," + FB.firstName, facebook.dialogUsername.GetComponent<Text>().text);
