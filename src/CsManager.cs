@@ -36,6 +36,7 @@ public class CsManager : MonoBehaviour {
 	void SaveLocal()
 	{
 		PlayerPrefs.SetFloat ("TotalPlayTime", TotalPlayTime);
+		PlaytimeSinceSave = TotalPlayTime;
 		LastSave = Time.time;
 	}
 }

@@ -118,7 +118,7 @@ public class CsPlayer : MonoBehaviour
 		{
 			// Bobs the plane holder pitch between -20 and 0 degrees, one cycle every 4 seconds at
 			// speed 10 over range 20.
-			mainPlaneHolder.transform.localEulerAngles = new Vector3 (-20 + Mathf.PingPong (Time.time * 10,20) , mainPlaneHolder.transform.rotation.y ,mainPlaneHolder.transform.rotation.z);
+			mainPlaneHolder.transform.localEulerAngles = new Vector3 (-20 + Mathf.PingPong (Time.time * 10,20) , mainPlaneHolder.transform.localEulerAngles.y ,mainPlaneHolder.transform.localEulerAngles.z);
 		}
 
 		if(levelComplete == true)
