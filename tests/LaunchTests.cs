@@ -11,7 +11,7 @@ public class LaunchTests
 		return ticks + "%0|" + string.Join("%", Enumerable.Range(0, 46).Select(i => i == 1 ? coins : 0));
 	}
 
-	// J1: the save is loaded through the cloud when signed in, locally when sign-in is refused.
+	// The save is loaded through the cloud when signed in, locally when sign-in is refused.
 	[Theory]
 	[InlineData(true)]
 	[InlineData(false)]
@@ -46,7 +46,6 @@ public class LaunchTests
 		Assert.Equal("Main Menu", Game.Scene);
 	}
 
-	// J2
 	[Fact]
 	public void ASaveIsReadBackLocallyAndFromTheSavedGame()
 	{
@@ -153,7 +152,6 @@ public class LaunchTests
 		Assert.InRange(CsManager.Instance.TotalPlayTime, 3f, 3.2f);
 	}
 
-	// J22
 	[Fact]
 	public void TheSaveTestKeepsItsEightPlaneStats()
 	{

@@ -17,7 +17,6 @@ public class LevelTests
 		return GameObject.FindWithTag(tag).transform;
 	}
 
-	// J4
 	[Fact]
 	public void ThePlaneWaitsForTheCountdownThenSteersByTouchAndCountsLoops()
 	{
@@ -58,7 +57,6 @@ public class LevelTests
 		Assert.StartsWith("70:", game.timer.counterText.text);
 	}
 
-	// J5
 	[Fact]
 	public void ARingCountsOnceTurnsGreenAndAdvancesTheAchievements()
 	{
@@ -113,7 +111,6 @@ public class LevelTests
 		Assert.InRange(boost.position.y, 30f, 70f);
 	}
 
-	// J6
 	[Fact]
 	public void EachPickupPaysOnce()
 	{
@@ -192,7 +189,6 @@ public class LevelTests
 		Assert.Equal(gameMode == 0, Game.Find<CsCloverleaf>() != null);
 	}
 
-	// J7
 	[Fact]
 	public void ACrashCostsOneLifeThenOffersAReplay()
 	{
@@ -259,7 +255,7 @@ public class LevelTests
 		Assert.True(game.replayMenu.activeSelf);
 	}
 
-	// J8: a thousand a life left, none for no life.
+	// A thousand a life left, none for no life.
 	[Theory]
 	[InlineData(0, 0)]
 	[InlineData(1, 1000)]
@@ -369,7 +365,6 @@ public class LevelTests
 		Game.Open("Main Menu");
 	}
 
-	// J9
 	[Fact]
 	public void PauseStopsTheGameAndResumeRestartsIt()
 	{
@@ -410,7 +405,6 @@ public class LevelTests
 		Assert.Equal(1f, Game.Find<CsGameManager>().fadeImage.color.a);
 	}
 
-	// J10
 	[Theory]
 	[InlineData(300, 50, 2)]
 	[InlineData(200, 200, 0)]
@@ -449,7 +443,6 @@ public class LevelTests
 		Assert.Equal(result == ShowResult.Failed, game.errorMenu.activeSelf);
 	}
 
-	// J21
 	[Fact]
 	public void TheSceneryMoves()
 	{

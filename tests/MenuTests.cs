@@ -7,7 +7,7 @@ using Object = UnityEngine.Object;
 
 public class MenuTests
 {
-	// J3: until the tutorial was seen a new game goes to Training first.
+	// Until the tutorial was seen a new game goes to Training first.
 	[Theory]
 	[InlineData(0, "Training")]
 	[InlineData(1, "Level 1")]
@@ -68,7 +68,6 @@ public class MenuTests
 		Assert.Equal(750, Game.Stats[1]);
 	}
 
-	// J15
 	[Fact]
 	public void MuteIsSavedAndRestoredByTheOneSharedAudioManager()
 	{
@@ -111,7 +110,6 @@ public class MenuTests
 		Assert.Same(game.uiClickSound, audio.UISource.clip);
 	}
 
-	// J16
 	[Fact]
 	public void AnAchievementIsEarnedOnceAtItsGoalAndKeptAcrossRuns()
 	{
@@ -157,7 +155,6 @@ public class MenuTests
 		Assert.Equal(signIn ? 4200 : 0, PlayGamesPlatform.Instance.scores.GetValueOrDefault("LEADERBOARD_ID_PLACEHOLDER"));
 	}
 
-	// J19
 	[Fact]
 	public void TheTutorialShowsOnlyTheFirstTimeAndEscapeResumesTime()
 	{
@@ -179,7 +176,6 @@ public class MenuTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// J20
 	[Fact]
 	public void LevelSelectAndFinishedScreensLeadBackToTheMainMenu()
 	{

@@ -17,7 +17,6 @@ public class ShopTests
 		return Game.Find<CsSlideBar>();
 	}
 
-	// J11
 	[Theory]
 	[InlineData(ShowResult.Finished)]
 	[InlineData(ShowResult.Skipped)]
@@ -41,7 +40,6 @@ public class ShopTests
 		Assert.Equal(finished ? 2 : 0, PlayGamesPlatform.Instance.achievements.GetValueOrDefault("YOUR_ACHIEVEMENT_ID_5"));
 	}
 
-	// J12
 	[Fact]
 	public void TheSliderStopsAtTheFirstAndLastPlane()
 	{
@@ -120,7 +118,7 @@ public class ShopTests
 		Game.Open("Main Menu");
 	}
 
-	// J13: the store declines every purchase unless the test pays for it.
+	// The store declines every purchase unless the test pays for it.
 	[Theory]
 	[InlineData(0, 15000)]
 	[InlineData(1, 45000)]
@@ -143,7 +141,6 @@ public class ShopTests
 		Assert.Equal(coins + 45000, Game.Stats[1]);
 	}
 
-	// J14
 	[Theory]
 	[InlineData(50, false)]
 	[InlineData(150, true)]
@@ -193,7 +190,7 @@ public class ShopTests
 		Assert.Equal("SELECT", upgrade.planeThreeUI.text);
 	}
 
-	// J17: the profile's name and picture come at once, or over a slow network a frame apart.
+	// The profile's name and picture come at once, or over a slow network a frame apart.
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
@@ -255,7 +252,6 @@ public class ShopTests
 		Assert.Equal(1f, Time.timeScale);
 	}
 
-	// J18
 	[Theory]
 	[InlineData(1)]
 	[InlineData(0)]
