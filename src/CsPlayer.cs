@@ -20,8 +20,8 @@ public class CsPlayer : MonoBehaviour
 	public float downwardSpeed = -5.0f;
 	public float rotationSpeed = 45.0f;
 	public float resetRotationSpeed = 100.0f;
-	[HeaderAttribute ("Speed")]
-	[SpaceAttribute (10)]
+	[Header("Speed")]
+	[Space(10)]
 	public float[] planeSpeed;
 	public float[] planeRotationSpeed;
 	public float preStartSpeed;
@@ -31,8 +31,8 @@ public class CsPlayer : MonoBehaviour
 
 	public float pingRotation = 0f; 
 	public int pongRotation = 0;
-	[SpaceAttribute (10)]
-	[HeaderAttribute ("Ping Pong Effect")]
+	[Space(10)]
+	[Header("Ping Pong Effect")]
 	public float pingPongSpeed = 120f; 
 
 	public bool flyingUp = false;
@@ -63,14 +63,14 @@ public class CsPlayer : MonoBehaviour
 	public GameObject[] plane;
 	public EnergyBar stallBar;
 
-	[HeaderAttribute("Audio")]
+	[Header("Audio")]
 	public AudioClip crashSound;
 	public AudioClip crashSound2;
 	public AudioClip boostSound;
 	public AudioClip stallSound;
 	public AudioClip collisionHitSound;
 
-	[HeaderAttribute ("Loop achievement")]
+	[Header("Loop achievement")]
 	public float loopHoldTime = 4f;
 	public float loopLeftTimer = 0f;
 	public float loopRightTimer = 0f;
