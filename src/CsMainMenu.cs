@@ -104,12 +104,12 @@ public class CsMainMenu : MonoBehaviour {
 		// Escape is the Android back button; each press flips the exit prompt open or closed.
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 			if (exit == false) {
-				CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+				CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 				exitMenu.SetActive (true);
 				exit = true;
 			}
 			else {
-				CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+				CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 				exitMenu.SetActive (false);
 				exit = false;
 			}
@@ -122,7 +122,7 @@ public class CsMainMenu : MonoBehaviour {
 	/// </summary>
 	public void StartGame()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		// lives is never reset, so each repeated call in the same scene adds to the previous
 		// total.
 		lives += 2;
@@ -145,7 +145,7 @@ public class CsMainMenu : MonoBehaviour {
 	/// </summary>
 	public void LevelSelect()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		lives += 3;
 		PlayerPrefs.SetInt ("Lives", lives);
 		PlayerPrefs.SetInt ("FollowUpScore", 0);
@@ -162,7 +162,7 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void ControlTutorialButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		tutorialControlCanvas.SetActive (true);
 		// Pauses Unity time while the tutorial is open; CloseTutorial must be called to resume it.
 		Time.timeScale = 0;
@@ -170,7 +170,7 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void CloseTutorial()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		tutorialControlCanvas.SetActive (false);
 		Time.timeScale = 1;
 	}
@@ -185,25 +185,25 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void UpgradeMenu()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		MadLevel.LoadLevelByName ("Upgrade Menu");
 	}
 
 	public void Link()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		Application.OpenURL("https://www.garlarexgames.example");
 	}
 
 	public void LinkFacebook()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		Application.OpenURL("https://www.facebook.com/GarlaRexGames/");
 	}
 
 	public void coinReward()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ buySound });
+		CsAudioManager.instance.RandomiseUIAudio(buySound);
 		// Adds 750 coins and saves to the cloud straight away.
 		CsSaveManager.Instance.LoopdaLoopStats [1] += 750;
 		CsSaveManager.Instance.SaveCloud ();
@@ -211,7 +211,7 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void SettingButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		if (settingsActivated == false) {
 			settingMenus.SetActive (true);
 			settingsActivated = true;
@@ -228,31 +228,31 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void AchievementButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		achievementManager.Activate ();
 	}
 
 	public void ShopMenuButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		shopMenu.SetActive (!shopMenu.activeSelf);
 	}
 
 	public void SettingOptionMenuButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		SettingOptionMenu.SetActive (!SettingOptionMenu.activeSelf);
 	}
 
 	public void CreditMenuButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		creditMenu.SetActive (!creditMenu.activeSelf);
 	}
 
 	public void ErrorMenuButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		errorMenu.SetActive (!errorMenu.activeSelf);
 	}
 
@@ -300,7 +300,7 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void EveryPlayMenuButton()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		everyplayMenu.SetActive (!everyplayMenu.activeSelf);
 	}
 
@@ -311,25 +311,25 @@ public class CsMainMenu : MonoBehaviour {
 	public void BuyGoldPackOne()
 	{
 		Purchaser.Instance.Buy250Gold ();
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ buySound });
+		CsAudioManager.instance.RandomiseUIAudio(buySound);
 	}
 
 	public void BuyGoldPackTwo()
 	{
 		Purchaser.Instance.Buy2500Gold ();
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ buySound });
+		CsAudioManager.instance.RandomiseUIAudio(buySound);
 	}
 
 	public void BuyGoldPackThree()
 	{
 		Purchaser.Instance.Buy5000Gold ();
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ buySound });
+		CsAudioManager.instance.RandomiseUIAudio(buySound);
 	}
 
 	public void BuyGoldPackFour()
 	{
 		Purchaser.Instance.Buy200000Gold ();
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ buySound });
+		CsAudioManager.instance.RandomiseUIAudio(buySound);
 	}
 
 	/// <summary>
@@ -357,7 +357,7 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void RateApp()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		Application.OpenURL("https://play.google.com/store/apps/details?id=com.garlarex.stuntplane");
 	}
 
@@ -369,13 +369,13 @@ public class CsMainMenu : MonoBehaviour {
 
 	public void ButtonPrivacyPolicy()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		Application.OpenURL("http://www.garlarexgames.example/privacy-policy");
 	}
 
 	public void ButtonFreepik()
 	{
-		CsAudioManager.instance.RandomiseUIAudio(new AudioClip[]{ uiSoundClick });
+		CsAudioManager.instance.RandomiseUIAudio(uiSoundClick);
 		Application.OpenURL("http://www.freepik.com");
 	}
 

@@ -467,7 +467,7 @@ public class CsPlayer : MonoBehaviour
 		if (explosionPlayedOnce == false) {
 			explosion.SetActive (true);
 
-			CsAudioManager.instance.RandomiseSfx(new AudioClip[]{crashSound, crashSound2});
+			CsAudioManager.instance.RandomiseSfx(crashSound, crashSound2);
 		}
 		explosionPlayedOnce = true;
 		mainCamera.enabled = false;
@@ -480,7 +480,7 @@ public class CsPlayer : MonoBehaviour
 	{
 		gameManager.death = true;
 
-			CsAudioManager.instance.RandomiseSfx (new AudioClip[]{ collisionHitSound});
+			CsAudioManager.instance.RandomiseSfx (collisionHitSound);
 
 		blackSmoke.SetActive (true);
 		controlsOff = true;
@@ -551,7 +551,7 @@ public class CsPlayer : MonoBehaviour
 	/// </summary>
 	IEnumerator AltitudeStall()
 	{
-			CsAudioManager.instance.RandomisePlayerAudio (new AudioClip[]{ stallSound });
+			CsAudioManager.instance.RandomisePlayerAudio (stallSound);
 		
 		controlsOff = true;
 		planeStalling = true;
