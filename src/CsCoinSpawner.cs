@@ -65,7 +65,7 @@ public class CsCoinSpawner : MonoBehaviour
 			}
 
 			// The integer Range excludes its maximum, so index stays within 0 to Count - 1.
-			int index = UnityEngine.Random.Range(0, (spawnpoints.Count));
+			int index = UnityEngine.Random.Range(0, spawnpoints.Count);
 
 			// Creates temporary transform selecting a random object in the array
 			Transform randomSpawn = spawnpoints [index];

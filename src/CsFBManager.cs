@@ -176,7 +176,7 @@ public class CsFBManager : MonoBehaviour
 		// If url is filled
 		if(!string.IsNullOrEmpty(result.Url)){
 			// Assigns url to the send url 
-			appLinkURL = "" + result.Url + "";
+			appLinkURL = result.Url;
 		}
 		// else assigns the website URL
 		else{

@@ -368,12 +368,12 @@ public class CsGameManager : MonoBehaviour {
 	public void LoadLives()
 	{
 		// The current field value is only the fallback when no "Lives" key has been saved yet.
-		lives = (PlayerPrefs.GetInt("Lives", lives));
+		lives = PlayerPrefs.GetInt("Lives", lives);
 	}
 
 	public void ExtraLife()
 	{
-		lives = (PlayerPrefs.GetInt("Lives", lives));
+		lives = PlayerPrefs.GetInt("Lives", lives);
 
 		UpdateLivesNumbers();
 	}

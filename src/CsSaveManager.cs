@@ -59,7 +59,7 @@ public class CsSaveManager : MonoBehaviour
 
         // Loading and the switch to "Main Menu" only happen inside this callback, so a user who is
         // already signed in gets neither from here.
-        if (!(Social.localUser.authenticated))
+        if (!Social.localUser.authenticated)
         {
 
             Social.localUser.Authenticate((bool success) =>
