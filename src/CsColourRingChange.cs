@@ -17,13 +17,13 @@ public class CsColourRingChange : MonoBehaviour {
 	public void ColourChange(){
 
 		// Gets the renderer of this object
-		Renderer children = GetComponent<Renderer>();
+		Renderer ringRenderer = GetComponent<Renderer>();
 
 		// Changes Shaders to standard 
-		children.material.shader = Shader.Find("Standard");
+		ringRenderer.material.shader = Shader.Find("Standard");
 
 		// Changes colour to green
-		children.material.SetColor("_Color", Color.green);
+		ringRenderer.material.SetColor("_Color", Color.green);
 	
 	}
 }

@@ -616,9 +616,9 @@ public class CsSlideBar : MonoBehaviour {
 
         if (transform.position.x <= sliderBoundaryLeft)
         {
-            Vector3 sliderPosition = transform.position;
+            Vector3 startPosition = transform.position;
             Vector3 newPosition = transform.position = transform.position + new Vector3(moveLeft, 0f, 0f);
-            Vector3.Lerp(sliderPosition, newPosition, 0.01f);
+            Vector3.Lerp(startPosition, newPosition, 0.01f);
         }
 
     }//end of left button
@@ -629,9 +629,9 @@ public class CsSlideBar : MonoBehaviour {
 
         if (transform.position.x >= sliderBoundaryRight)
         {
-            Vector3 sliderPosition = transform.position;
+            Vector3 startPosition = transform.position;
             Vector3 newPosition = transform.position = transform.position + new Vector3(moveRight, 0f, 0f);
-            Vector3.Lerp(sliderPosition, newPosition, 0.0f);
+            Vector3.Lerp(startPosition, newPosition, 0.0f);
         }
 
     }//end of right button
